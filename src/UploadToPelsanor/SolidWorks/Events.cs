@@ -17,6 +17,20 @@ namespace UploadToPelsanor.SolidWorks
 			doc = (PartDoc)document;
 		}
 
+		public override bool AttachEventHandlers()
+		{
+			doc.DestroyNotify += new DPartDocEvents_DestroyNotifyEventHandler(OnDestroy);
+			doc.NewSelectionNotify += new DPartDocEvents_NewSelectionNotifyEventHandler(OnNewSelection);
+			return base.AttachEventHandlers();
+		}
+
+		public override bool DetachEventHandlers()
+		{
+			doc.DestroyNotify -= new DPartDocEvents_DestroyNotifyEventHandler(OnDestroy);
+			doc.NewSelectionNotify -= new DPartDocEvents_NewSelectionNotifyEventHandler(OnNewSelection);
+			return base.DetachEventHandlers();
+		}
+
 		/// <summary>
 		/// Detaches this handler's event subscriptions when the part closes, so no callbacks arrive
 		/// for a document that no longer exists.
@@ -43,6 +57,20 @@ namespace UploadToPelsanor.SolidWorks
 		public DrawingEventHandler (ModelDoc2 modDoc, SwAddin addin): base(modDoc, addin)
 		{
 			doc = (DrawingDoc)document;
+		}
+
+		public override bool AttachEventHandlers()
+		{
+			doc.DestroyNotify += new DDrawingDocEvents_DestroyNotifyEventHandler(OnDestroy);
+			doc.NewSelectionNotify += new DDrawingDocEvents_NewSelectionNotifyEventHandler(OnNewSelection);
+			return base.AttachEventHandlers();
+		}
+
+		public override bool DetachEventHandlers()
+		{
+			doc.DestroyNotify -= new DDrawingDocEvents_DestroyNotifyEventHandler(OnDestroy);
+			doc.NewSelectionNotify -= new DDrawingDocEvents_NewSelectionNotifyEventHandler(OnNewSelection);
+			return base.DetachEventHandlers();
 		}
 
 		public int OnDestroy()
@@ -74,6 +102,20 @@ namespace UploadToPelsanor.SolidWorks
             mView = (ModelView)mv;
             iSwApp = (ISldWorks)userAddin.SwApp;
             parent = doc;
+        }
+
+        public bool AttachEventHandlers()
+        {
+            mView.DestroyNotify2 += new DModelViewEvents_DestroyNotify2EventHandler(OnDestroy);
+            mView.RepaintNotify += new DModelViewEvents_RepaintNotifyEventHandler(OnRepaint);
+            return true;
+        }
+
+        public bool DetachEventHandlers()
+        {
+            mView.DestroyNotify2 -= new DModelViewEvents_DestroyNotify2EventHandler(OnDestroy);
+            mView.RepaintNotify -= new DModelViewEvents_RepaintNotifyEventHandler(OnRepaint);
+            return true;
         }
 
         public int OnDestroy(int destroyType)
