@@ -1,4 +1,5 @@
 using System.Collections;
+using RhinoDemo.LanviRio;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swpublished;
 using UploadToPelsanor.SolidWorks;
@@ -36,6 +37,7 @@ namespace UploadToPelsanor
             swEventPtr.FileNewNotify2 += OnFileNew;
             swEventPtr.FileOpenPostNotify += OnFileOpenPost;
             AttachEventsToAllDocuments();
+            new LanviRioApi().CheckForUpdates("solidworks");
             return true;
         }
 

@@ -9,6 +9,7 @@ namespace UploadToPelsanor.Tests
         [Fact]
         public void TracksPartsAndDrawingsUntilTheyCloseOrTheAddinDisconnects()
         {
+            Assert.NotNull(TestServer.Current);
             var app = new HostApp();
             var before = app.Open("open-before-connect.sldprt");
             var addin = new SwAddin();

@@ -16,7 +16,15 @@ namespace RhinoDemo.LanviRio
     class LanviRioApi
     {
         private const String ParnerKey = "YOUR_PARTNER_KEY_HERE";
-        private const String BaseUrl = "https://www.lanvirio.com";
+        private static String BaseUrl
+        {
+            get { return Environment.GetEnvironmentVariable("LANVIRIO_URL") ?? "https://www.lanvirio.com"; }
+        }
+
+        private static String UploadUrl
+        {
+            get { return Environment.GetEnvironmentVariable("LANVIRIO_UPLOAD_URL") ?? "https://www.lanvirio.net/upload.php"; }
+        }
         private const String PluginName = "SOLIDWORKS_PLUGIN";
 
         public LanviRioApi()
@@ -162,7 +170,7 @@ namespace RhinoDemo.LanviRio
 
         private static String UploadModelFile(UploadModelRequest req, Action<Int64> onProgress)
         {
-            var request = (HttpWebRequest)WebRequest.Create("https://www.lanvirio.net/upload.php?path=object-files&token=" + ParnerKey);
+            var request = (HttpWebRequest)WebRequest.Create(UploadUrl + "?path=object-files&token=" + ParnerKey);
             request.Method = "POST";
             request.Headers.Add("Origin", "null");
             // The current tick count in hex makes each boundary unique per request.
