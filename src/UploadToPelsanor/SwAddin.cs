@@ -1,4 +1,8 @@
+using System;
 using System.Collections;
+using System.IO;
+using System.Windows.Forms;
+using RhinoDemo;
 using RhinoDemo.LanviRio;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swpublished;
@@ -7,14 +11,17 @@ using UploadToPelsanor.SolidWorks;
 namespace UploadToPelsanor
 {
     /// <summary>
-    /// The add-in the CAD host loads. It gives every open part and drawing its event handler.
+    /// The add-in the CAD host loads. It gives every open part and drawing its event handler and
+    /// adds the Upload to LanviRio command.
     /// </summary>
     public class SwAddin : ISwAddin
     {
+        private const string UploadMenuItem = "Upload to LanviRio";
         private ISldWorks iSwApp;
         private SldWorks swEventPtr;
         private int addinID;
         private readonly Hashtable openDocs = new Hashtable();
+        private string authToken;
 
         public ISldWorks SwApp
         {
@@ -38,11 +45,13 @@ namespace UploadToPelsanor
             swEventPtr.FileOpenPostNotify += OnFileOpenPost;
             AttachEventsToAllDocuments();
             new LanviRioApi().CheckForUpdates("solidworks");
+            iSwApp.AddMenuItem(UploadMenuItem, "UploadToLanviRio");
             return true;
         }
 
         public bool DisconnectFromSW()
         {
+            iSwApp.RemoveMenuItem(UploadMenuItem);
             swEventPtr.FileNewNotify2 -= OnFileNew;
             swEventPtr.FileOpenPostNotify -= OnFileOpenPost;
             foreach (DocumentEventHandler handler in new ArrayList(openDocs.Values))
@@ -50,6 +59,38 @@ namespace UploadToPelsanor
             swEventPtr = null;
             iSwApp = null;
             return true;
+        }
+
+        /// <summary>
+        /// The menu command: logs in once while connected, saves the active document as STL to a
+        /// temporary file and opens the upload dialog for it.
+        /// </summary>
+        public void UploadToLanviRio()
+        {
+            var model = (ModelDoc2)iSwApp.ActiveDoc;
+            if (model == null)
+            {
+                MessageBox.Show("There is no active document to upload.", UploadMenuItem);
+                return;
+            }
+            if (authToken == null)
+            {
+                using (var login = new LoginForm())
+                {
+                    if (login.ShowDialog() != DialogResult.OK)
+                        return;
+                    authToken = login.AuthToken;
+                }
+            }
+
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".stl");
+            if (!model.SaveAs(path))
+            {
+                MessageBox.Show("The document could not be saved as STL.", UploadMenuItem);
+                return;
+            }
+            using (var upload = new UploadModelForm(authToken, path))
+                upload.ShowDialog();
         }
 
         private int OnFileNew(object newDoc, int docType, string templateName)
