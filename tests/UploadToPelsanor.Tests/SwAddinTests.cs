@@ -9,12 +9,14 @@ namespace UploadToPelsanor.Tests
         [Fact]
         public void TracksPartsAndDrawingsUntilTheyCloseOrTheAddinDisconnects()
         {
+            // The update check on connect asks the stand-in server, whose latest version is this one.
             Assert.NotNull(TestServer.Current);
             var app = new HostApp();
             var before = app.Open("open-before-connect.sldprt");
             var addin = new SwAddin();
             addin.ConnectToSW(app.Com.GetTransparentProxy(), 1);
             Assert.Equal(2, before.Com.Subscribers);
+            Assert.Equal("UploadToLanviRio", Assert.Single(app.MenuItems).Value);
 
             var part = app.Open("model.stl");
             var drawing = app.Open("sheet.slddrw");
@@ -34,6 +36,7 @@ namespace UploadToPelsanor.Tests
 
             addin.DisconnectFromSW();
             Assert.Empty(addin.OpenDocs);
+            Assert.Empty(app.MenuItems);
             Assert.Equal(0, app.Com.Subscribers);
             Assert.Equal(0, part.Com.Subscribers + part.View.Subscribers + before.Com.Subscribers);
         }
