@@ -92,6 +92,13 @@ namespace RhinoDemo
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    if (IsHandleCreated)
+                        Invoke(new Action(() =>
+                        {
+                            // No thread is left to abort, so the click only puts the dialog back to Upload.
+                            _uploadThread = null;
+                            _uploadCancelButton_Click(this, EventArgs.Empty);
+                        }));
                 }
                 finally
                 {
