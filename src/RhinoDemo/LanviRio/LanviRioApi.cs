@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Security;
-using System.Runtime.Serialization.Json;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Web.Script.Serialization;
@@ -53,7 +52,7 @@ namespace RhinoDemo.LanviRio
             {
                 resDict = serializer.Deserialize<Dictionary<String, Object>>(data);
             }
-            catch (Exception e)
+            catch
             {
                 throw new Exception("Invalid response format from LanviRio");
             }
@@ -158,7 +157,7 @@ namespace RhinoDemo.LanviRio
             {
                 resDict = serializer.Deserialize<Dictionary<String, Object>>(data);
             }
-            catch (Exception e)
+            catch
             {
                 throw new Exception("Invalid response format from LanviRio");
             }
