@@ -185,7 +185,7 @@ namespace RhinoDemo.LanviRio
             {
                 writer.Write("--{0}\r\nContent-Disposition: form-data; name=\"{1}\"\r\n\r\n{2}\r\n",
                     boundary, "token", ParnerKey);
-                writer.Write("--{0}\r\nContent-Disposition: form-data; name=\"fileToUpload\"; filename=\"{1}\"\r\nContent-Type: application/octeat-stream\r\n\r\n",
+                writer.Write("--{0}\r\nContent-Disposition: form-data; name=\"fileToUpload\"; filename=\"{1}\"\r\nContent-Type: application/octet-stream\r\n\r\n",
                     boundary, "model.stl");
                 // Flush the part headers before raw file bytes go straight to the stream, or they
                 // would land after the data.
