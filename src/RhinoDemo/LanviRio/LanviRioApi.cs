@@ -191,20 +191,20 @@ namespace RhinoDemo.LanviRio
                 // would land after the data.
                 writer.Flush();
 
-                var readBytes = new byte[10 * 1024];
+                var buffer = new byte[10 * 1024];
                 long bytesRead = 0;
                 int len;
                 do
                 {
-                    len = req.FileStream.Read(readBytes, 0, 10 * 1024);
-                    requestStream.Write(readBytes, 0, len);
+                    len = req.FileStream.Read(buffer, 0, buffer.Length);
+                    requestStream.Write(buffer, 0, len);
                     requestStream.Flush();
                     bytesRead += len;
 
                     // Reports cumulative bytes, not a percentage. After three full 10 KB reads it
                     // reports 30720. The final call may add zero.
                     onProgress(bytesRead);
-                } while (len == 10 * 1024);
+                } while (len == buffer.Length);
 
                 writer.Write("\r\n--" + boundary + "--\r\n");
             }
