@@ -14,7 +14,7 @@ namespace RhinoDemo.LanviRio
 {
     class LanviRioApi
     {
-        private const String ParnerKey = "YOUR_PARTNER_KEY_HERE";
+        private const String PartnerKey = "YOUR_PARTNER_KEY_HERE";
         private static String BaseUrl
         {
             get { return Environment.GetEnvironmentVariable("LANVIRIO_URL") ?? "https://www.lanvirio.com"; }
@@ -64,9 +64,9 @@ namespace RhinoDemo.LanviRio
                 String errors = null;
                 // Only string values are kept. For example, {"email":"taken","name":"too short"}
                 // becomes "taken, too short". Any other shape falls back to the generic message.
-                var array = resDict["errors"] as Dictionary<String, Object>;
-                if (array != null)
-                    errors = String.Join(", ", array.Values.OfType<String>().ToArray());
+                var fieldErrors = resDict["errors"] as Dictionary<String, Object>;
+                if (fieldErrors != null)
+                    errors = String.Join(", ", fieldErrors.Values.OfType<String>().ToArray());
                 if (String.IsNullOrWhiteSpace(errors))
                     errors = "Unknown API error";
                 throw new LanviRioException(errors);
@@ -133,7 +133,7 @@ namespace RhinoDemo.LanviRio
             {
                 Headers =
                 {
-                    {"Partner-key", ParnerKey}
+                    {"Partner-key", PartnerKey}
                 }
             };
         }
@@ -169,7 +169,7 @@ namespace RhinoDemo.LanviRio
 
         private static String UploadModelFile(UploadModelRequest req, Action<Int64> onProgress)
         {
-            var request = (HttpWebRequest)WebRequest.Create(UploadUrl + "?path=object-files&token=" + ParnerKey);
+            var request = (HttpWebRequest)WebRequest.Create(UploadUrl + "?path=object-files&token=" + PartnerKey);
             request.Method = "POST";
             request.Headers.Add("Origin", "null");
             // The current tick count in hex makes each boundary unique per request.
@@ -184,7 +184,7 @@ namespace RhinoDemo.LanviRio
             using (var writer = new StreamWriter(requestStream))
             {
                 writer.Write("--{0}\r\nContent-Disposition: form-data; name=\"{1}\"\r\n\r\n{2}\r\n",
-                    boundary, "token", ParnerKey);
+                    boundary, "token", PartnerKey);
                 writer.Write("--{0}\r\nContent-Disposition: form-data; name=\"fileToUpload\"; filename=\"{1}\"\r\nContent-Type: application/octet-stream\r\n\r\n",
                     boundary, "model.stl");
                 // Flush the part headers before raw file bytes go straight to the stream, or they
@@ -227,8 +227,8 @@ namespace RhinoDemo.LanviRio
                     var onlineVersion = client.DownloadString(BaseUrl + "/plugins/" + pluginName + "/latest.txt").Trim();
                     // Compared as plain strings. Any difference prompts the user, including an
                     // older online version or extra text.
-                    var CurrentDomainFriendlyName = "1.0.1";
-                    if (CurrentDomainFriendlyName != onlineVersion)
+                    var currentVersion = "1.0.1";
+                    if (currentVersion != onlineVersion)
                     {
                         var res = MessageBox.Show("New version of LanviRio Plugin is available. Download it now?", "LanviRio Plugin", MessageBoxButtons.YesNo);
                         if (res == DialogResult.Yes)
