@@ -9,7 +9,7 @@ namespace RhinoDemo
 {
     public partial class UploadModelForm : Form
     {
-        bool _isProcess;
+        bool _isUploading;
         readonly string _token;
         readonly string _filePath;
         Thread _uploadThread;
@@ -34,7 +34,7 @@ namespace RhinoDemo
                 return;
             }
 
-            if (!_isProcess)
+            if (!_isUploading)
                 StartUploading();
             else if (_uploadThread != null)
             {
@@ -45,19 +45,19 @@ namespace RhinoDemo
 
             // Flipped only after StartUploading returns, so if opening the file throws, the dialog
             // stays in its idle state.
-            _isProcess = !_isProcess;
-            _titleField.Enabled = !_isProcess;
-            _descriptionField.Enabled = !_isProcess;
-            _uploadCancelButton.Text = _isProcess ? "Cancel" : "Upload";
-            _progressBar.Visible = _isProcess;
+            _isUploading = !_isUploading;
+            _titleField.Enabled = !_isUploading;
+            _descriptionField.Enabled = !_isUploading;
+            _uploadCancelButton.Text = _isUploading ? "Cancel" : "Upload";
+            _progressBar.Visible = _isUploading;
         }
 
         void StartUploading()
         {
-            var stream = new FileInfo(_filePath);
+            var file = new FileInfo(_filePath);
             // Progress is counted in KiB on both sides, so a 3,000,000-byte file gives a maximum
             // of 2929, and callbacks divide by 1024 the same way.
-            _progressBar.Maximum = (int)(stream.Length/1024);
+            _progressBar.Maximum = (int)(file.Length/1024);
             _progressBar.Value = 0;
 
             var req = new UploadModelRequest
@@ -65,7 +65,7 @@ namespace RhinoDemo
                 Title = _titleField.Text,
                 Description = _descriptionField.Text,
                 AuthToken = _token,
-                FileStream = stream.OpenRead()
+                FileStream = file.OpenRead()
             };
             _uploadThread = new Thread(() =>
             {
