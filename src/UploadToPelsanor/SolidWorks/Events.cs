@@ -100,7 +100,7 @@ namespace UploadToPelsanor.SolidWorks
         {
             userAddin = addin;
             mView = (ModelView)mv;
-            iSwApp = (ISldWorks)userAddin.SwApp;
+            iSwApp = userAddin.SwApp;
             parent = doc;
         }
 
